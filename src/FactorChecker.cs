@@ -1,0 +1,55 @@
+using System;
+using System.Collections;
+using Alchemi.Core.Owner;
+using System.Numerics;
+
+namespace Garvebex 
+{
+    [Serializable]
+    public class FactorChecker : Alchemi.Core.Owner.GThread
+    {
+        public BigInteger Candidate;
+        public BigInteger intStart, intEnd;
+
+        public ArrayList factors = new ArrayList();
+
+        public FactorChecker(BigInteger candidate, BigInteger intervalStart, BigInteger intervalEnd)
+        {
+            Candidate = candidate;
+            intStart = intervalStart;
+            intEnd = intervalEnd;
+        }
+
+        public override void Start()
+        {
+            // The zero check prevents an endless loop, since 0 % 2 is always 0.
+            while (Candidate != 0 && (Candidate % 2) == 0)
+            {
+                factors.Add(Convert.ToDecimal(2));
+                Candidate /= 2;
+            }
+
+            for (BigInteger i = intStart; i <= intEnd; i += 2)
+            {
+                // Only an even start reaches here; later steps stay odd.
+                if ((i % 2) == 0)
+                    i++;
+
+                if (i != 0)
+                {
+                    if ((Candidate % i) == 0)
+                    {
+                        BigInteger prime = i;
+                        factors.Add(prime);
+                        Candidate /= i;
+
+                        // Step back so the += 2 retests this divisor for repeated factors; 1
+                        // always divides, so it is not retried.
+                        if (i != 1)
+                            i -= 2;
+                    }
+                }
+             }
+        }
+    }
+}
