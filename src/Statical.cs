@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Text;
 using Alchemi.Core.Owner;
-using Alchemi.Core.Utility;
+using System.Numerics;
 
 namespace Garvebex
 {
@@ -10,7 +10,7 @@ namespace Garvebex
 	{
 		public static GApplication App;
 		public static string cislo="74037563479561712828046796097429573142593188889231289084936232638972765034028266276891996419625117843995894330502127585370118968098286733173273108930900552505116877063299072396380786710086096962537934650563796359";
-		public static BigInteger max = new BigInteger (cislo,10);
+		public static BigInteger max = BigInteger.Parse(cislo);
 		public static ArrayList results=new ArrayList();
 		public static ArrayList results2= new ArrayList();
 		public static ArrayList factors= new ArrayList();
@@ -18,6 +18,18 @@ namespace Garvebex
 		public static StringBuilder progress = new StringBuilder("Aplikacia");
 		public static bool changed=false;
 		public static DateTime StartTime;
+
+		// the integer square root: the largest r with r*r <= n
+		public static BigInteger sqrt(this BigInteger n)
+		{
+			BigInteger r = n, next = (n + 1) / 2;
+			while (next < r)
+			{
+				r = next;
+				next = (r + n / r) / 2;
+			}
+			return r;
+		}
 
 		public static void StartGrid(ulong threadcount)
 		{
