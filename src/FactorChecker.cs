@@ -25,7 +25,7 @@ namespace Garvebex
             // The zero check prevents an endless loop, since 0 % 2 is always 0.
             while (Candidate != 0 && (Candidate % 2) == 0)
             {
-                factors.Add(Convert.ToDecimal(2));
+                factors.Add((BigInteger)2);
                 Candidate /= 2;
             }
 

@@ -27,5 +27,20 @@ namespace Garvebex.Tests
             Assert.Contains("Statical.factors:\n3, 3, 5, 7, 11, \n", output);
             Assert.EndsWith("Application Finished!\n", output);
         }
+
+        // an even number (its 2s divided out by each checker), a perfect square (the root exact and
+        // repeated) and zero (no endless division by 2)
+        [Theory]
+        [InlineData("12", 2, "Z intervalu 2-3 je faktorizacia: 2, 2, 3, \n", "2, 2, 2, 2, 3, \n")]
+        [InlineData("49", 1, "Z intervalu 0-7 je faktorizacia: 7, 7, \n", "7, 7, \n")]
+        [InlineData("0", 2, "Z intervalu 0-0 je faktorizacia: \n", "\n")]
+        public void FinishesWithTheFactorsOfEdgeNumbers(string number, ulong threads, string interval, string list)
+        {
+            string output = Run(number, threads);
+
+            Assert.Contains(interval, output);
+            Assert.Contains("Statical.factors:\n" + list, output);
+            Assert.EndsWith("Application Finished!\n", output);
+        }
     }
 }
