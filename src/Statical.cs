@@ -35,6 +35,7 @@ namespace Garvebex
 		{
 			started=true;
 			Initialize();
+			if (App == null) return;
 
 			BigInteger range, num = 0, increment;
 
@@ -73,8 +74,7 @@ namespace Garvebex
 		{
 			try
 			{
-				// A failed connection is only logged; App then stays null and StartGrid fails when
-				// adding threads.
+				// A failed connection is logged and leaves App null, so StartGrid adds no threads.
 				GConnection connection = new GConnection("localhost",9000,"user","user");
 				StartTime=DateTime.Now;
 				App = new GApplication (connection);
@@ -85,6 +85,7 @@ namespace Garvebex
 			}
 			catch(Exception e)
 			{
+				App = null;
 				progress.AppendLine("Error: "+e.Message);
 				changed=true;
 			}
@@ -96,14 +97,14 @@ namespace Garvebex
 			{
 				for (int i = factors.Count-1; i >= 0; i--)
 				{
-					for(int k=i-1;k>=0;k--)
+					for(int k=factors.Count-1;k>=0;k--)
 					{
-						// Equal values are skipped here, so duplicate factors from different
-						// intervals survive the pruning.
+						// Equal values, factors[i] itself included, are skipped here, so a repeated
+						// factor keeps its count.
 						if ((BigInteger)factors[k]==(BigInteger)factors[i]) continue;
 					
-						// A factor divisible by an earlier-listed factor is dropped; only factors
-						// with no smaller listed divisor are reported.
+						// A factor divisible by any other listed factor is dropped, in whatever order the
+						// threads finished; only factors with no smaller listed divisor are reported.
 						if (((BigInteger)factors[i])%((BigInteger)factors[k])==0)
 						{
 							factors.Remove(factors [i]);
