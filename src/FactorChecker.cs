@@ -22,18 +22,23 @@ namespace Garvebex
 
         public override void Start()
         {
-            // The zero check prevents an endless loop, since 0 % 2 is always 0.
+            // The zero check prevents an endless loop, since 0 % 2 is always 0. Every checker divides
+            // out the 2s, but only the first interval's checker reports them, so they are listed once.
             while (Candidate != 0 && (Candidate % 2) == 0)
             {
-                factors.Add((BigInteger)2);
+                if (intStart == 0)
+                    factors.Add((BigInteger)2);
                 Candidate /= 2;
             }
 
             for (BigInteger i = intStart; i <= intEnd; i += 2)
             {
-                // Only an even start reaches here; later steps stay odd.
+                // Only an even start reaches here; later steps stay odd. A single even value has no
+                // odd value to test; the next one belongs to the next interval.
                 if ((i % 2) == 0)
                     i++;
+                if (i > intEnd)
+                    break;
 
                 if (i != 0)
                 {

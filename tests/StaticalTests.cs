@@ -28,11 +28,13 @@ namespace Garvebex.Tests
             Assert.EndsWith("Application Finished!\n", output);
         }
 
-        // an even number (its 2s divided out by each checker), a perfect square (the root exact and
-        // repeated) and zero (no endless division by 2)
+        // an even number (its 2s listed once, by the first checker), a perfect square (the root exact
+        // and repeated), more threads than the root (single-value intervals) and zero (no endless
+        // division by 2)
         [Theory]
-        [InlineData("12", 2, "Z intervalu 2-3 je faktorizacia: 2, 2, 3, \n", "2, 2, 2, 2, 3, \n")]
+        [InlineData("12", 2, "Z intervalu 2-3 je faktorizacia: 3, \n", "2, 2, 3, \n")]
         [InlineData("49", 1, "Z intervalu 0-7 je faktorizacia: 7, 7, \n", "7, 7, \n")]
+        [InlineData("9", 10, "Z intervalu 2-2 je faktorizacia: \n", "3, 3, \n")]
         [InlineData("0", 2, "Z intervalu 0-0 je faktorizacia: \n", "\n")]
         public void FinishesWithTheFactorsOfEdgeNumbers(string number, ulong threads, string interval, string list)
         {
