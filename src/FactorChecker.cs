@@ -44,8 +44,7 @@ namespace Garvebex
                 {
                     if ((Candidate % i) == 0)
                     {
-                        BigInteger prime = i;
-                        factors.Add(prime);
+                        factors.Add(i);
                         Candidate /= i;
 
                         // Step back so the += 2 retests this divisor for repeated factors; 1

@@ -42,8 +42,6 @@ namespace Garvebex
 			// use the root of the number as the maximum check value
 			range = max.sqrt();
 
-			Random r=new Random();
-
 			// calulate the range of values to give each thread
 			increment = range / threadcount;
 
@@ -124,7 +122,7 @@ namespace Garvebex
 			
 			for(int i=0;i<factors.Count;i++)
 			{
-				progress.AppendFormat("{0}, ",(BigInteger)factors[i]);
+				progress.AppendFormat("{0}, ",factors[i]);
 			}
 			progress.AppendLine();
 			progress.AppendFormat("Factors found: some (kind of). Total time taken : {0}", DateTime.Now-StartTime);
@@ -154,12 +152,12 @@ namespace Garvebex
 			foreach (object o in f.factors)
 			    {
 					// Every worker reports 1 as a factor, so it is filtered out before merging.
-					if ((BigInteger)o!=(BigInteger)1)
+					if ((BigInteger)o!=1)
 						factors.Add(o);
 				}
 			for (int i=0;i<f.factors.Count;i++)
 			{
-				if ((BigInteger)f.factors[i]==(BigInteger)1)
+				if ((BigInteger)f.factors[i]==1)
 					continue;
 				progress.AppendFormat("{0}, ",f.factors[i]);
 			}
